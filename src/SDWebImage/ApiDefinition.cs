@@ -5,39 +5,6 @@ using MonoTouch.ObjCRuntime;
 
 namespace SDWebImage
 {
-	// typedef void (^SDSDImageCacheCalculateSizeHandler)(NSUInteger fileCount, NSUInteger totalSize);
-	delegate void SDImageCacheCalculateSizeHandler (uint fileCount, uint totalSize);
-
-	// typedef void (^SDWebImageNoParamsHandler)();
-	delegate void SDWebImageNoParamsHandler ();
-
-	// typedef void (^SDWebImageCheckCacheCompletionHandler)(BOOL);
-	delegate void SDWebImageCheckCacheCompletionHandler (bool isInCache);
-
-	// typedef void (^SDWebImageDownloaderProgressHandler)(NSInteger receivedSize, NSInteger expectedSize);
-	delegate void SDWebImageDownloaderProgressHandler (int receivedSize, int expectedSize);
-
-	// typedef void (^SDWebImageDownloaderCompletedHandler)(UIImage * image, NSData * data, NSError * error, BOOL finished);
-	delegate void SDWebImageDownloaderCompletedHandler (UIImage image, NSData data, NSError error, bool finished);
-
-	// typedef NSDictionary * (^SDWebImageDownloaderHeadersFilterHandler)(NSURL * url, NSDictionary * headers);
-	delegate NSDictionary SDWebImageDownloaderHeadersFilterHandler (NSUrl url, NSDictionary headers);
-
-	// typedef void (^SDWebImageCompletionWithFinishedHandler)(UIImage * image, NSError * error, SDImageCacheType cacheType, BOOL finished, NSURL * imageUrl);
-	delegate void SDWebImageCompletionWithFinishedHandler (UIImage image, NSError error, SDImageCacheType cacheType, bool finished, NSUrl imageUrl);
-
-	// typedef NSString * (^SDWebImageManagerCacheKeyFilterHandler)(NSURL * url);
-	delegate NSString SDWebImageManagerCacheKeyFilterHandler (NSUrl url);
-
-	// typedef void (^SDWebImagePrefetcherProgressHandler)(NSUInteger finishedCount, NSUInteger totalCount);
-	delegate void SDWebImagePrefetcherProgressHandler (uint finishedCount, uint totalCount);
-
-	// typedef void (^SDWebImagePrefetcherCompletionHandler)(NSUInteger finishedCount, NSUInteger skippedCount);
-	delegate void SDWebImagePrefetcherCompletionHandler (uint finishedCount, uint skippedCount);
-
-	// typedef void (^SDWebImageCompletionHandler)(UIImage * image, NSError * error, SDImageCacheType cacheType, NSURL * imageUrl);
-	delegate void SDWebImageCompletionHandler (UIImage image, NSError error, SDImageCacheType cacheType, NSUrl imageUrl);
-
 	// @interface SDImageCache : NSObject
 	[BaseType (typeof(NSObject))]
 	interface SDImageCache {

@@ -17,11 +17,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDImageCacheCalculateSizeHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDImageCacheCalculateSizeHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDImageCacheCalculateSizeHandler))]
+			static unsafe void Invoke (IntPtr block, uint fileCount, uint totalSize)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDImageCacheCalculateSizeHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				if (del != null)
+					del (fileCount, totalSize);
+			}
 		}
 		
 		internal partial class NIDSDImageCacheCalculateSizeHandler {
 			IntPtr blockPtr;
 			DSDImageCacheCalculateSizeHandler invoker;
+		
+			public unsafe NIDSDImageCacheCalculateSizeHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDImageCacheCalculateSizeHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDImageCacheCalculateSizeHandler ()
@@ -48,11 +63,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImageNoParamsHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImageNoParamsHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImageNoParamsHandler))]
+			static unsafe void Invoke (IntPtr block)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImageNoParamsHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				if (del != null)
+					del ();
+			}
 		}
 		
 		internal partial class NIDSDWebImageNoParamsHandler {
 			IntPtr blockPtr;
 			DSDWebImageNoParamsHandler invoker;
+		
+			public unsafe NIDSDWebImageNoParamsHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImageNoParamsHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImageNoParamsHandler ()
@@ -79,11 +109,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImageCheckCacheCompletionHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImageCheckCacheCompletionHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImageCheckCacheCompletionHandler))]
+			static unsafe void Invoke (IntPtr block, bool isInCache)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImageCheckCacheCompletionHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				if (del != null)
+					del (isInCache);
+			}
 		}
 		
 		internal partial class NIDSDWebImageCheckCacheCompletionHandler {
 			IntPtr blockPtr;
 			DSDWebImageCheckCacheCompletionHandler invoker;
+		
+			public unsafe NIDSDWebImageCheckCacheCompletionHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImageCheckCacheCompletionHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImageCheckCacheCompletionHandler ()
@@ -110,11 +155,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImageDownloaderProgressHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImageDownloaderProgressHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImageDownloaderProgressHandler))]
+			static unsafe void Invoke (IntPtr block, int receivedSize, int expectedSize)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImageDownloaderProgressHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				if (del != null)
+					del (receivedSize, expectedSize);
+			}
 		}
 		
 		internal partial class NIDSDWebImageDownloaderProgressHandler {
 			IntPtr blockPtr;
 			DSDWebImageDownloaderProgressHandler invoker;
+		
+			public unsafe NIDSDWebImageDownloaderProgressHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImageDownloaderProgressHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImageDownloaderProgressHandler ()
@@ -141,11 +201,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImageDownloaderCompletedHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImageDownloaderCompletedHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImageDownloaderCompletedHandler))]
+			static unsafe void Invoke (IntPtr block, IntPtr image, IntPtr data, IntPtr error, bool finished)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImageDownloaderCompletedHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				if (del != null)
+					del (Runtime.GetNSObject<UIImage> (image), Runtime.GetNSObject<NSData> (data), Runtime.GetNSObject<NSError> (error), finished);
+			}
 		}
 		
 		internal partial class NIDSDWebImageDownloaderCompletedHandler {
 			IntPtr blockPtr;
 			DSDWebImageDownloaderCompletedHandler invoker;
+		
+			public unsafe NIDSDWebImageDownloaderCompletedHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImageDownloaderCompletedHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImageDownloaderCompletedHandler ()
@@ -172,11 +247,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImageDownloaderHeadersFilterHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImageDownloaderHeadersFilterHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImageDownloaderHeadersFilterHandler))]
+			static unsafe IntPtr Invoke (IntPtr block, IntPtr url, IntPtr headers)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImageDownloaderHeadersFilterHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				var retval = del (Runtime.GetNSObject<NSUrl> (url), Runtime.GetNSObject<NSDictionary> (headers));
+				return retval == null ? IntPtr.Zero : retval.Handle;
+			}
 		}
 		
 		internal partial class NIDSDWebImageDownloaderHeadersFilterHandler {
 			IntPtr blockPtr;
 			DSDWebImageDownloaderHeadersFilterHandler invoker;
+		
+			public unsafe NIDSDWebImageDownloaderHeadersFilterHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImageDownloaderHeadersFilterHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImageDownloaderHeadersFilterHandler ()
@@ -204,11 +294,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImageCompletionWithFinishedHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImageCompletionWithFinishedHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImageCompletionWithFinishedHandler))]
+			static unsafe void Invoke (IntPtr block, IntPtr image, IntPtr error, SDWebImage.SDImageCacheType cacheType, bool finished, IntPtr imageUrl)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImageCompletionWithFinishedHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				if (del != null)
+					del (Runtime.GetNSObject<UIImage> (image), Runtime.GetNSObject<NSError> (error), cacheType, finished, Runtime.GetNSObject<NSUrl> (imageUrl));
+			}
 		}
 		
 		internal partial class NIDSDWebImageCompletionWithFinishedHandler {
 			IntPtr blockPtr;
 			DSDWebImageCompletionWithFinishedHandler invoker;
+		
+			public unsafe NIDSDWebImageCompletionWithFinishedHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImageCompletionWithFinishedHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImageCompletionWithFinishedHandler ()
@@ -235,11 +340,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImageManagerCacheKeyFilterHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImageManagerCacheKeyFilterHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImageManagerCacheKeyFilterHandler))]
+			static unsafe IntPtr Invoke (IntPtr block, IntPtr url)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImageManagerCacheKeyFilterHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				var retval = del (Runtime.GetNSObject<NSUrl> (url));
+				return retval == null ? IntPtr.Zero : retval.Handle;
+			}
 		}
 		
 		internal partial class NIDSDWebImageManagerCacheKeyFilterHandler {
 			IntPtr blockPtr;
 			DSDWebImageManagerCacheKeyFilterHandler invoker;
+		
+			public unsafe NIDSDWebImageManagerCacheKeyFilterHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImageManagerCacheKeyFilterHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImageManagerCacheKeyFilterHandler ()
@@ -267,11 +387,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImagePrefetcherProgressHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImagePrefetcherProgressHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImagePrefetcherProgressHandler))]
+			static unsafe void Invoke (IntPtr block, uint finishedCount, uint totalCount)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImagePrefetcherProgressHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				if (del != null)
+					del (finishedCount, totalCount);
+			}
 		}
 		
 		internal partial class NIDSDWebImagePrefetcherProgressHandler {
 			IntPtr blockPtr;
 			DSDWebImagePrefetcherProgressHandler invoker;
+		
+			public unsafe NIDSDWebImagePrefetcherProgressHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImagePrefetcherProgressHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImagePrefetcherProgressHandler ()
@@ -298,11 +433,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImagePrefetcherCompletionHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImagePrefetcherCompletionHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImagePrefetcherCompletionHandler))]
+			static unsafe void Invoke (IntPtr block, uint finishedCount, uint skippedCount)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImagePrefetcherCompletionHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				if (del != null)
+					del (finishedCount, skippedCount);
+			}
 		}
 		
 		internal partial class NIDSDWebImagePrefetcherCompletionHandler {
 			IntPtr blockPtr;
 			DSDWebImagePrefetcherCompletionHandler invoker;
+		
+			public unsafe NIDSDWebImagePrefetcherCompletionHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImagePrefetcherCompletionHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImagePrefetcherCompletionHandler ()
@@ -329,11 +479,26 @@ namespace MonoTouch.ObjCRuntime {
 			static DSDWebImageCompletionHandler callback;
 			/* disable warning: System.NotSupportedException: Cannot marshal a delegate created at runtime */
 			internal static readonly DSDWebImageCompletionHandler Handler = Invoke;
+			
+			[MonoPInvokeCallback (typeof (DSDWebImageCompletionHandler))]
+			static unsafe void Invoke (IntPtr block, IntPtr image, IntPtr error, SDWebImage.SDImageCacheType cacheType, IntPtr imageUrl)
+			{
+				var descriptor = (BlockLiteral *) block;
+				var del = (SDWebImage.SDWebImageCompletionHandler) (descriptor->global_handle != IntPtr.Zero ? GCHandle.FromIntPtr (descriptor->global_handle).Target : GCHandle.FromIntPtr (descriptor->local_handle).Target);
+				if (del != null)
+					del (Runtime.GetNSObject<UIImage> (image), Runtime.GetNSObject<NSError> (error), cacheType, Runtime.GetNSObject<NSUrl> (imageUrl));
+			}
 		}
 		
 		internal partial class NIDSDWebImageCompletionHandler {
 			IntPtr blockPtr;
 			DSDWebImageCompletionHandler invoker;
+		
+			public unsafe NIDSDWebImageCompletionHandler (BlockLiteral *block)
+			{
+				blockPtr = _Block_copy ((IntPtr) block);
+				invoker = block->GetDelegateForBlock<DSDWebImageCompletionHandler> ();
+			}
 		
 			[Preserve (Conditional=true)]
 			~NIDSDWebImageCompletionHandler ()
