@@ -34,5 +34,18 @@ namespace libSDWebImage {
 		{
 			return Path.Combine (path, Convert.ToHexStringLower (MD5.HashData (Encoding.UTF8.GetBytes (key))));
 		}
+
+		internal byte [] DiskData (string key)
+		{
+			var path = CachePathForKey (key, diskPath);
+			return File.Exists (path) ? File.ReadAllBytes (path) : null;
+		}
+
+		internal void Store (string key, UIImage image, bool toDisk)
+		{
+			Memory [key] = image;
+			if (toDisk)
+				File.WriteAllBytes (CachePathForKey (key, Directory.CreateDirectory (diskPath).FullName), image.Data.ToArray ());
+		}
 	}
 }
