@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using MonoTouch.Foundation;
 
 namespace SDWebImage.Tests
 {
@@ -45,9 +46,9 @@ namespace SDWebImage.Tests
 			return folder + "/" + Guid.NewGuid ().ToString ("N");
 		}
 
-		public static string Url (string path)
+		public static NSUrl Url (string path)
 		{
-			return root + path;
+			return new NSUrl (root + path);
 		}
 
 		public static int Requests (string path)

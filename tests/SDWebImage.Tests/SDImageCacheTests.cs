@@ -1,7 +1,5 @@
-using System;
 using System.IO;
 using MonoTouch.Foundation;
-using SDWebImage;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -9,37 +7,24 @@ using Xunit;
 namespace SDWebImage.Tests
 {
 	public class SDImageCacheTests {
-		static (uint, uint) Size (SDImageCache cache)
+		internal static (uint, uint) Size (SDImageCache cache)
 		{
-			(uint, uint) size = (99, 99);
+			(uint, uint) size = default;
 			cache.CalculateSizeWithCompletionBlock ((fileCount, totalSize) => size = (fileCount, totalSize));
 			return size;
 		}
 
 		[Fact]
-		public void CalculateSizeCountsTheFilesOfTheDiskFolder ()
+		public void CountsTheFilesAtTheCachePathsOfItsDiskFolder ()
 		{
 			var directory = Directory.CreateTempSubdirectory ().FullName;
 			var cache = new SDImageCache (new NSString ("ns"), new NSString (directory));
 			Assert.Equal ((0u, 0u), Size (cache));
 
-			var folder = Directory.CreateDirectory (Path.Combine (directory, "ns")).FullName;
-			File.WriteAllBytes (cache.CachePathForKeyinPath (new NSString ("a"), new NSString (folder)).ToString (), new byte [3]);
-			File.WriteAllBytes (cache.CachePathForKeyinPath (new NSString ("b"), new NSString (folder)).ToString (), new byte [4]);
-			Assert.Equal ((2u, 7u), Size (cache));
-		}
-
-		[Fact]
-		public void CachePathForKeyinPathGivesOnePathAKeyInsideThePath ()
-		{
-			var cache = new SDImageCache (new NSString ("ns"));
-			var path = new NSString ("/cache");
-			var a = cache.CachePathForKeyinPath (new NSString ("a"), path).ToString ();
-			var b = cache.CachePathForKeyinPath (new NSString ("b"), path).ToString ();
-			Assert.Equal (a, cache.CachePathForKeyinPath (new NSString ("a"), path).ToString ());
-			Assert.NotEqual (a, b);
-			Assert.Equal ("/cache", Path.GetDirectoryName (a));
-			Assert.Equal ("/cache", Path.GetDirectoryName (b));
+			var folder = new NSString (Directory.CreateDirectory (Path.Combine (directory, "ns")).FullName);
+			foreach (var key in new [] { "a", "bb", "a" })
+				File.WriteAllText (cache.CachePathForKeyinPath (new NSString (key), folder).ToString (), key);
+			Assert.Equal ((2u, 3u), Size (cache));
 		}
 	}
 }

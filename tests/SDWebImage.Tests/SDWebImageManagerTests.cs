@@ -11,7 +11,7 @@ namespace SDWebImage.Tests
 		(UIImage image, NSError error, SDImageCacheType cacheType) Download (string path, SDWebImageOptions options = 0, SDWebImageDownloaderProgressHandler progress = null)
 		{
 			(UIImage, NSError, SDImageCacheType) result = default;
-			var url = new NSUrl (ImageServer.Url (path));
+			var url = ImageServer.Url (path);
 			SDWebImageCompletionWithFinishedHandler completed = (image, error, cacheType, finished, imageUrl) => {
 				Assert.True (finished);
 				Assert.Same (url, imageUrl);
@@ -22,13 +22,6 @@ namespace SDWebImage.Tests
 			else
 				manager.DownloadImageWithURL (url, options, progress, completed);
 			return result;
-		}
-
-		static uint DiskFiles ()
-		{
-			uint files = 0;
-			new SDImageCache (new NSString ("default")).CalculateSizeWithCompletionBlock ((fileCount, totalSize) => files = fileCount);
-			return files;
 		}
 
 		[Fact]
@@ -66,11 +59,12 @@ namespace SDWebImage.Tests
 		[Fact]
 		public void StoresOnDiskUnlessCacheMemoryOnly ()
 		{
-			var files = DiskFiles ();
+			var cache = new SDImageCache (new NSString ("default"));
+			var files = SDImageCacheTests.Size (cache).Item1;
 			Download (ImageServer.NewPath ());
-			Assert.Equal (files + 1, DiskFiles ());
+			Assert.Equal (files + 1, SDImageCacheTests.Size (cache).Item1);
 			Download (ImageServer.NewPath (), SDWebImageOptions.CacheMemoryOnly);
-			Assert.Equal (files + 1, DiskFiles ());
+			Assert.Equal (files + 1, SDImageCacheTests.Size (cache).Item1);
 		}
 
 		[Fact]
