@@ -10,6 +10,7 @@ using SDWebImage;
 
 namespace libSDWebImage {
 	unsafe class SDWebImageManager {
+		internal static readonly SDWebImageManager Shared = new SDWebImageManager ();
 		static readonly HttpClient client = new HttpClient ();
 		readonly SDImageCache imageCache = SDImageCache.Shared;
 		readonly HashSet<string> failedURLs = new HashSet<string> ();
