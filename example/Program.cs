@@ -2,6 +2,7 @@ using System;
 using MonoTouch.Foundation;
 using SDWebImage;
 
+// The libSDWebImage replacement is synchronous: each call runs its blocks before it returns.
 var manager = new SDWebImageManager ();
 foreach (var arg in args) {
 	manager.DownloadImageWithURL (new NSUrl (arg), 0, (receivedSize, expectedSize) => Console.WriteLine ($"{arg}: {receivedSize} of {expectedSize} bytes"), (image, error, cacheType, finished, imageUrl) => {
