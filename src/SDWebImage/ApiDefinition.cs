@@ -8,7 +8,7 @@ namespace SDWebImage
 	// @interface SDImageCache : NSObject
 	[BaseType (typeof(NSObject))]
 	interface SDImageCache {
-		// -(void)calculateSizeWithCompletionBlock:(SDSDImageCacheCalculateSizeHandler)completionBlock;
+		// -(void)calculateSizeWithCompletionBlock:(SDImageCacheCalculateSizeHandler)completionBlock;
 		[Export ("calculateSizeWithCompletionBlock:")]
 		void CalculateSizeWithCompletionBlock (SDImageCacheCalculateSizeHandler completionBlock);
 

@@ -4,7 +4,7 @@ using MonoTouch.UIKit;
 
 namespace SDWebImage
 {
-	// typedef void (^SDSDImageCacheCalculateSizeHandler)(NSUInteger fileCount, NSUInteger totalSize);
+	// typedef void (^SDImageCacheCalculateSizeHandler)(NSUInteger fileCount, NSUInteger totalSize);
 	public delegate void SDImageCacheCalculateSizeHandler (uint fileCount, uint totalSize);
 
 	// typedef void (^SDWebImageNoParamsHandler)();
